@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using GrapeCity.ActiveReports;
+using GrapeCity.ActiveReports.Document;
+using GrapeCity.ActiveReports.Export.Excel.Page;
+using GrapeCity.ActiveReports.Export.Excel.Section;
+using GrapeCity.ActiveReports.Export.Word.Page;
+using GrapeCity.ActiveReports.Extensibility.Rendering;
+using GrapeCity.ActiveReports.Rendering.IO;
+
+namespace WebViewerFlashviewer
+{
+    public partial class WebForm2 : System.Web.UI.Page
+    {
+        /// <summary>
+        /// Called on every request, postbacks included, before any button handler. It sets the
+        /// first RDL report as the default, which the click handlers then override.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // 选择Reports目录下的第一张报表，用PageReport，来显示在WebViewer中
+            GrapeCity.ActiveReports.PageReport pageReport = new GrapeCity.ActiveReports.PageReport(new System.IO.FileInfo(Server.MapPath("Reports\\RDL报表.rdlx")));
+            // 选择的是RDL格式的报表
+            WebViewer1.Report = pageReport;
+
+        }
+
+        /// <summary>
+        /// Chooses the viewer's report from the dropdown position, 0 through 3. A position outside
+        /// that range, or -1 with no selection, keeps the report set in Page_Load.
+        /// </summary>
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            // 选中的下拉菜单序号
+            int si = DropDownList1.SelectedIndex;
+            if (si == 0)
+            {
+                // 标准RDL报表
+                // 选择Reports目录下的第一张报表，用PageReport，来显示在WebViewer中
+                GrapeCity.ActiveReports.PageReport pageReport = new GrapeCity.ActiveReports.PageReport(new System.IO.FileInfo(Server.MapPath("Reports\\RDL报表.rdlx")));
+                // 选择的是RDL格式的报表
+                WebViewer1.Report = pageReport;
+            }
+
+            if (si == 1)
+            {
+                // 页面报表
+                // 选择Reports目录下的第二张报表，用PageReport，来显示在WebViewer中
+                GrapeCity.ActiveReports.PageReport pageReport = new GrapeCity.ActiveReports.PageReport(new System.IO.FileInfo(Server.MapPath("Reports\\页面报表.rdlx")));
+                WebViewer1.Report = pageReport;
+            }
+
+            if (si == 2)
+            {
+                // 区域报表
+                // 选择Reports目录下的第三张报表，用SectionReport，来显示在WebViewer中
+                GrapeCity.ActiveReports.SectionReport sectionReport = new GrapeCity.ActiveReports.SectionReport();
+                // The empty SectionReport only receives its layout from the .rpx file here, which
+                // must happen before it is given to WebViewer1.
+                sectionReport.LoadLayout(Server.MapPath("Reports\\区域报表.rpx"));
+                WebViewer1.Report = sectionReport;
+            }
+
+            if (si == 3)
+            {
+                // 区域报表
+                // 基于代码编写的、标准的、市标投影机的性能指标综合表，用SectionReport，来显示在WebViewer中
+                WebViewerFlashviewer.Reports.SectionReport1 sectionReport = new WebViewerFlashviewer.Reports.SectionReport1();
+                WebViewer1.Report = sectionReport;
+            }
+
+        }
+
+        /// <summary>
+        /// Position 0 renders Word to a folder on the server. Positions 1–3 write an Excel workbook
+        /// into the response and end the request. Any other position leaves only the Page_Load
+        /// default.
+        /// </summary>
+        protected void Button2_Click(object sender, EventArgs e)
+        {
+            // 选中的下拉菜单序号
+            int si = DropDownList1.SelectedIndex;
+            // DirectoryInfo.Create is a no-op when D:\MyWord already exists. The output base name
+            // comes from path.Name, so "MyWord" gives the base name "MyWord".
+            if (si == 0)
+            {
+                // 标准RDL报表 - 导出到D盘MyWord目录中
+                // 选择Reports目录下的第一张报表，用PageReport，来显示在WebViewer中
+                GrapeCity.ActiveReports.PageReport pageReport = new GrapeCity.ActiveReports.PageReport(new System.IO.FileInfo(Server.MapPath("Reports\\RDL报表.rdlx")));
+                // 选择的是RDL格式的报表
+                WebViewer1.Report = pageReport;
+                // 导出文件
+                // 这里只支持RDL格式的报表，因为这里用的是：WordRenderingExtension
+                // 创建要保存报告文件的目录对象
+                System.IO.DirectoryInfo path = new System.IO.DirectoryInfo(@"D:\MyWord");
+                // 创建目录
+                path.Create();
+                // 创建设置
+                Settings settings = new Settings();
+                // 设置文件格式
+                settings.FileFormat = GrapeCity.ActiveReports.Export.Word.Page.FileFormat.OOXML;
+                // 创建扩展
+                WordRenderingExtension extension = new WordRenderingExtension();
+                // 创建文件流
+                FileStreamProvider streamProvider = new FileStreamProvider(path, System.IO.Path.GetFileNameWithoutExtension(path.Name));
+                // 渲染报表，导出
+                pageReport.Document.Render(extension, streamProvider, settings);
+            }
+
+            if (si == 1)
+            {
+                // 页面报表 - 导出到客户端
+                // 选择Reports目录下的第二张报表，用ExcelRenderingExtension，导出为Excel文件
+
+                GrapeCity.ActiveReports.PageReport pageReport = new GrapeCity.ActiveReports.PageReport(new System.IO.FileInfo(Server.MapPath("Reports\\页面报表.rdlx")));
+                // 创建文档
+                GrapeCity.ActiveReports.Document.PageDocument pageDocument = new GrapeCity.ActiveReports.Document.PageDocument(pageReport);
+                // 创建设置
+                GrapeCity.ActiveReports.Export.Excel.Page.ExcelRenderingExtensionSettings settings = new GrapeCity.ActiveReports.Export.Excel.Page.ExcelRenderingExtensionSettings();
+                // 设置文件格式
+                settings.FileFormat = GrapeCity.ActiveReports.Export.Excel.Page.FileFormat.Xlsx;
+                // GetSettings on the ISettings view produces the collection form that Render
+                // accepts.
+                GrapeCity.ActiveReports.Extensibility.Rendering.ISettings setting = settings;
+                // 创建引擎
+                GrapeCity.ActiveReports.Export.Excel.Page.ExcelRenderingExtension extension = new GrapeCity.ActiveReports.Export.Excel.Page.ExcelRenderingExtension();
+                // 创建流
+                GrapeCity.ActiveReports.Rendering.IO.MemoryStreamProvider streamProvider = new GrapeCity.ActiveReports.Rendering.IO.MemoryStreamProvider();
+                // 导出
+                pageDocument.Render(extension, streamProvider, setting.GetSettings());
+                // 设置头部
+                Response.ContentType = "application/vnd.ms-excel";
+                Response.AddHeader("content-disposition", "inline;filename=MyExport.xls");
+                // 写入
+                System.IO.MemoryStream excelStream = new System.IO.MemoryStream();
+                // The workbook lands in the provider's primary stream and is copied out so it can
+                // be sent as one byte array.
+                streamProvider.GetPrimaryStream().OpenStream().CopyTo(excelStream);
+                Response.BinaryWrite(excelStream.ToArray());
+
+                // Stops further page processing, so no HTML follows the workbook in the response
+                // body.
+                Response.End();
+            }
+
+            if (si == 2)
+            {
+                // 区域报表 - 导出到客户端
+                // 选择Reports目录下的第三张报表，用SectionReport，来显示在WebViewer中
+                GrapeCity.ActiveReports.SectionReport sectionReport = new GrapeCity.ActiveReports.SectionReport();
+                // 加载报表
+                sectionReport.LoadLayout(Server.MapPath("Reports\\区域报表.rpx"));
+                WebViewer1.Report = sectionReport;
+
+                // 导出到客户端的方法：
+                // 创建导出文件的流
+                System.IO.MemoryStream stream = new System.IO.MemoryStream();
+                // 创建导出引擎
+                GrapeCity.ActiveReports.Export.Excel.Section.XlsExport export = new GrapeCity.ActiveReports.Export.Excel.Section.XlsExport();
+                // 指定导出格式
+                export.FileFormat = GrapeCity.ActiveReports.Export.Excel.Section.FileFormat.Xlsx;
+                // 导出
+                export.Export(sectionReport.Document, stream);
+                // 设置客户端申请下载方式
+                Response.ContentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
+                // The non-ASCII file name is URL-path-encoded inside the header value.
+                Response.AddHeader("content-disposition", Server.UrlPathEncode("attachment;filename=" + "区域报表" + ".xlsx"));
+                // 客户端申请下载
+                Response.BinaryWrite(stream.ToArray());
+                // Ends the response after the workbook bytes, so the page markup is not appended
+                // to the file.
+                Response.End();
+            }
+
+            if (si == 3)
+            {
+                // 区域报表 - 导出到客户端
+                // 基于代码编写的、标准的、市标投影机的性能指标综合表，用SectionReport，来显示在WebViewer中
+                WebViewerFlashviewer.Reports.SectionReport1 sectionReport = new WebViewerFlashviewer.Reports.SectionReport1();
+                // 设置报表
+                WebViewer1.Report = sectionReport;
+
+                // 导出到客户端的方法：
+                // 创建导出文件的流
+                System.IO.MemoryStream stream = new System.IO.MemoryStream();
+                // 创建导出引擎
+                GrapeCity.ActiveReports.Export.Excel.Section.XlsExport export = new GrapeCity.ActiveReports.Export.Excel.Section.XlsExport();
+                // 指定导出格式
+                export.FileFormat = GrapeCity.ActiveReports.Export.Excel.Section.FileFormat.Xlsx;
+                // 导出
+                export.Export(sectionReport.Document, stream);
+                // 设置客户端申请下载方式
+                Response.ContentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
+                Response.AddHeader("content-disposition", Server.UrlPathEncode("attachment;filename=" + "区域报表基于代码" + ".xlsx"));
+                // 客户端申请下载
+                Response.BinaryWrite(stream.ToArray());
+
+                Response.End();
+            }
+
+        }
+    }
+}
