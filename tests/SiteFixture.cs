@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace WebViewerFlashviewer.Tests
@@ -34,9 +35,15 @@ namespace WebViewerFlashviewer.Tests
             site = Process.Start(new ProcessStartInfo("bash", "start.sh") { WorkingDirectory = Root });
             Client = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8080/") };
             // The first request compiles the pages, so it may take a while.
-            for (DateTime end = DateTime.Now.AddMinutes(2); !Ready(); Thread.Sleep(500))
+            DateTime end = DateTime.Now.AddMinutes(2);
+            while (!Ready())
             {
-                Assert.True(DateTime.Now < end, "the site did not start");
+                if (DateTime.Now > end)
+                {
+                    Dispose();
+                    Assert.Fail("the site did not start");
+                }
+                Thread.Sleep(500);
             }
         }
 
@@ -65,15 +72,15 @@ namespace WebViewerFlashviewer.Tests
         /// <summary>
         /// Opens the page, chooses the dropdown's item at the index and clicks the button.
         /// </summary>
-        public HttpResponseMessage Click(string page, int index, string button)
+        public async Task<HttpResponseMessage> Click(string page, int index, string button)
         {
-            string html = Client.GetStringAsync(page).Result;
+            string html = await Client.GetStringAsync(page);
             string prefix = Regex.Match(html, "<select name=\"([^\"]*)DropDownList1\"").Groups[1].Value;
             Dictionary<string, string> form = Regex.Matches(html, "<input type=\"hidden\" name=\"(\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"")
                 .ToDictionary(match => match.Groups[1].Value, match => match.Groups[2].Value);
             form[prefix + "DropDownList1"] = Reports[index];
             form[prefix + button] = button == "Button1" ? "View" : "Export";
-            return Client.PostAsync(page, new FormUrlEncodedContent(form)).Result;
+            return await Client.PostAsync(page, new FormUrlEncodedContent(form));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace WebViewerFlashviewer.Tests
@@ -19,9 +20,9 @@ namespace WebViewerFlashviewer.Tests
         }
 
         [Fact]
-        public void WebForm1ShowsTheDropdownTheButtonsAndTheDefaultReport()
+        public async Task WebForm1ShowsTheDropdownTheButtonsAndTheDefaultReport()
         {
-            string html = site.Client.GetStringAsync("WebForm1.aspx").Result;
+            string html = await site.Client.GetStringAsync("WebForm1.aspx");
             Assert.Equal(SiteFixture.Reports.Select(report => "<option value=\"" + report + "\">" + report + "</option>"),
                 System.Text.RegularExpressions.Regex.Matches(html, "<option[^>]*>[^<]*</option>").Select(match => match.Value));
             Assert.Contains("name=\"Button1\" value=\"View\"", html);
@@ -30,11 +31,11 @@ namespace WebViewerFlashviewer.Tests
         }
 
         [Fact]
-        public void WebForm2ShowsTheSameInsideItsMasterPage()
+        public async Task WebForm2ShowsTheSameInsideItsMasterPage()
         {
-            string html = site.Client.GetStringAsync("WebForm2.aspx").Result;
+            string html = await site.Client.GetStringAsync("WebForm2.aspx");
             Assert.Contains("<link id=\"ctl00_style_color\" rel=\"stylesheet\" href=\"Site.css\"", html);
-            Assert.True(site.Client.GetAsync("Site.css").Result.IsSuccessStatusCode);
+            Assert.True((await site.Client.GetAsync("Site.css")).IsSuccessStatusCode);
             Assert.Matches("(?s)<form [^>]*id=\"ctl00_form2\">(?:(?!</form>).)*name=\"ctl00\\$MainContainer\\$DropDownList1\"", html);
             Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(html, "<option").Count);
             Assert.Contains("name=\"ctl00$MainContainer$Button2\" value=\"Export\"", html);
@@ -42,25 +43,25 @@ namespace WebViewerFlashviewer.Tests
         }
 
         [Fact]
-        public void ViewShowsEachReport()
+        public async Task ViewShowsEachReport()
         {
             string[] texts = { "订单数：3,480", "客户：上海市第一中学", "教学投影机 X200", "<p>1024&#215;768</p><p>灯泡寿命</p><p>4000 小时</p>" };
             for (int index = 0; index < 4; index++)
             {
-                string html = site.Click("WebForm1.aspx", index, "Button1").Content.ReadAsStringAsync().Result;
+                string html = await (await site.Click("WebForm1.aspx", index, "Button1")).Content.ReadAsStringAsync();
                 Assert.Contains(texts[index], html);
                 Assert.Contains("selected=\"selected\" value=\"" + SiteFixture.Reports[index] + "\"", html);
             }
         }
 
         [Fact]
-        public void ExportOfTheRdlReportWritesAWordFileOnTheServer()
+        public async Task ExportOfTheRdlReportWritesAWordFileOnTheServer()
         {
             string folder = Path.Combine(site.Root, "D:\\MyWord");
             string file = Path.Combine(folder, "D:\\MyWord.docx");
             File.Delete(file);
-            HttpResponseMessage response = site.Click("WebForm1.aspx", 0, "Button2");
-            Assert.Contains("<p>标准RDL报表</p>", response.Content.ReadAsStringAsync().Result);
+            HttpResponseMessage response = await site.Click("WebForm1.aspx", 0, "Button2");
+            Assert.Contains("<p>标准RDL报表</p>", await response.Content.ReadAsStringAsync());
             using (FileStream docx = File.OpenRead(file))
             {
                 Assert.Contains("<w:t>华东地区季度销售额：1,250,000 元</w:t>", SiteFixture.OfficeText(docx));
@@ -68,33 +69,33 @@ namespace WebViewerFlashviewer.Tests
         }
 
         [Fact]
-        public void ExportOfThePageReportSendsAWorkbook()
+        public async Task ExportOfThePageReportSendsAWorkbook()
         {
-            HttpResponseMessage response = site.Click("WebForm1.aspx", 1, "Button2");
+            HttpResponseMessage response = await site.Click("WebForm1.aspx", 1, "Button2");
             Assert.Equal("application/vnd.ms-excel", response.Content.Headers.ContentType.MediaType);
             Assert.Equal("inline;filename=MyExport.xls", response.Content.Headers.NonValidated["Content-Disposition"].ToString());
-            Assert.Contains("<x:t>合同金额：86,000 元</x:t>", SiteFixture.OfficeText(response.Content.ReadAsStreamAsync().Result));
+            Assert.Contains("<x:t>合同金额：86,000 元</x:t>", SiteFixture.OfficeText(await response.Content.ReadAsStreamAsync()));
         }
 
         [Fact]
-        public void ExportOfTheSectionReportsSendsWorkbooks()
+        public async Task ExportOfTheSectionReportsSendsWorkbooks()
         {
-            HttpResponseMessage layout = site.Click("WebForm1.aspx", 2, "Button2");
-            HttpResponseMessage code = site.Click("WebForm1.aspx", 3, "Button2");
+            HttpResponseMessage layout = await site.Click("WebForm1.aspx", 2, "Button2");
+            HttpResponseMessage code = await site.Click("WebForm1.aspx", 3, "Button2");
             Assert.Equal("application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", layout.Content.Headers.ContentType.MediaType);
             // Mono's Server.UrlPathEncode also encodes ';' and '='.
             Assert.Equal("attachment%3bfilename%3d%e5%8c%ba%e5%9f%9f%e6%8a%a5%e8%a1%a8.xlsx", layout.Content.Headers.NonValidated["Content-Disposition"].ToString());
             Assert.EndsWith("%e5%9f%ba%e4%ba%8e%e4%bb%a3%e7%a0%81.xlsx", code.Content.Headers.NonValidated["Content-Disposition"].ToString());
-            Assert.Contains("<x:t>教学投影机 X200</x:t>", SiteFixture.OfficeText(layout.Content.ReadAsStreamAsync().Result));
-            Assert.Contains("<x:t>市标投影机的性能指标综合表</x:t>", SiteFixture.OfficeText(code.Content.ReadAsStreamAsync().Result));
+            Assert.Contains("<x:t>教学投影机 X200</x:t>", SiteFixture.OfficeText(await layout.Content.ReadAsStreamAsync()));
+            Assert.Contains("<x:t>市标投影机的性能指标综合表</x:t>", SiteFixture.OfficeText(await code.Content.ReadAsStreamAsync()));
         }
 
         [Fact]
-        public void WebForm2ViewsAndExportsThroughItsMasterPage()
+        public async Task WebForm2ViewsAndExportsThroughItsMasterPage()
         {
-            Assert.Contains("<p>区域报表</p><p>产品</p>", site.Click("WebForm2.aspx", 2, "Button1").Content.ReadAsStringAsync().Result);
-            HttpResponseMessage response = site.Click("WebForm2.aspx", 3, "Button2");
-            Assert.Contains("<x:t>4000 小时</x:t>", SiteFixture.OfficeText(response.Content.ReadAsStreamAsync().Result));
+            Assert.Contains("<p>区域报表</p><p>产品</p>", await (await site.Click("WebForm2.aspx", 2, "Button1")).Content.ReadAsStringAsync());
+            HttpResponseMessage response = await site.Click("WebForm2.aspx", 3, "Button2");
+            Assert.Contains("<x:t>4000 小时</x:t>", SiteFixture.OfficeText(await response.Content.ReadAsStreamAsync()));
         }
     }
 }
