@@ -59,7 +59,11 @@ namespace WebViewerFlashviewer.Tests
         {
             string folder = Path.Combine(site.Root, "D:\\MyWord");
             string file = Path.Combine(folder, "D:\\MyWord.docx");
-            File.Delete(file);
+            // The code creates the folder when it is missing.
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
             HttpResponseMessage response = await site.Click("WebForm1.aspx", 0, "Button2");
             Assert.Contains("<p>标准RDL报表</p>", await response.Content.ReadAsStringAsync());
             using (FileStream docx = File.OpenRead(file))
