@@ -35,7 +35,7 @@ namespace GrapeCity.ActiveReports.Rendering.IO
         /// <summary>
         /// Creates the primary stream for a file with the given extension, such as ".docx".
         /// </summary>
-        public abstract System.IO.Stream CreatePrimaryStream(string extension);
+        internal abstract System.IO.Stream CreatePrimaryStream(string extension);
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ namespace GrapeCity.ActiveReports.Rendering.IO
         /// <summary>
         /// Creates the file, replacing one of that name.
         /// </summary>
-        public override System.IO.Stream CreatePrimaryStream(string extension)
+        internal override System.IO.Stream CreatePrimaryStream(string extension)
         {
             return System.IO.File.Create(System.IO.Path.Combine(folder.FullName, baseName + extension));
         }
@@ -74,7 +74,7 @@ namespace GrapeCity.ActiveReports.Rendering.IO
         /// <summary>
         /// Creates the memory stream that holds the output.
         /// </summary>
-        public override System.IO.Stream CreatePrimaryStream(string extension)
+        internal override System.IO.Stream CreatePrimaryStream(string extension)
         {
             primary = new System.IO.MemoryStream();
             return primary;
