@@ -26,7 +26,7 @@ namespace GrapeCity.ActiveReports.Web
         protected override void RenderContents(System.Web.UI.HtmlTextWriter writer)
         {
             GrapeCity.ActiveReports.PageReport pageReport = Report as GrapeCity.ActiveReports.PageReport;
-            System.Collections.Generic.IList<string> texts = pageReport != null ? pageReport.Texts : ((GrapeCity.ActiveReports.SectionReport)Report).Document.Texts;
+            System.Collections.Generic.IList<string> texts = pageReport != null ? pageReport.Document.Texts : ((GrapeCity.ActiveReports.SectionReport)Report).Document.Texts;
             foreach (string text in texts)
             {
                 writer.RenderBeginTag(System.Web.UI.HtmlTextWriterTag.P);

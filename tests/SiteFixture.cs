@@ -52,6 +52,9 @@ namespace WebViewerFlashviewer.Tests
         /// </summary>
         public string Root { get; }
 
+        /// <summary>
+        /// Sends requests to the site.
+        /// </summary>
         public HttpClient Client { get; }
 
         /// <summary>
@@ -94,6 +97,9 @@ namespace WebViewerFlashviewer.Tests
             }
         }
 
+        /// <summary>
+        /// Ends start.sh with nginx and fastcgi-mono-server4.
+        /// </summary>
         public void Dispose()
         {
             site.Kill(true);
