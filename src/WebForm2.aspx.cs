@@ -85,7 +85,7 @@ namespace WebViewerFlashviewer
             // 选中的下拉菜单序号
             int si = DropDownList1.SelectedIndex;
             // DirectoryInfo.Create is a no-op when D:\MyWord already exists. The output base name
-            // comes from path.Name, so "MyWord" gives the base name "MyWord".
+            // is path.Name plus a new GUID, so each export writes its own "MyWord_<guid>" file.
             if (si == 0)
             {
                 // 标准RDL报表 - 导出到D盘MyWord目录中
@@ -106,7 +106,7 @@ namespace WebViewerFlashviewer
                 // 创建扩展
                 WordRenderingExtension extension = new WordRenderingExtension();
                 // 创建文件流
-                FileStreamProvider streamProvider = new FileStreamProvider(path, System.IO.Path.GetFileNameWithoutExtension(path.Name));
+                FileStreamProvider streamProvider = new FileStreamProvider(path, System.IO.Path.GetFileNameWithoutExtension(path.Name) + "_" + System.Guid.NewGuid().ToString("N"));
                 // 渲染报表，导出
                 pageReport.Document.Render(extension, streamProvider, settings);
             }
@@ -133,8 +133,8 @@ namespace WebViewerFlashviewer
                 // 导出
                 pageDocument.Render(extension, streamProvider, setting.GetSettings());
                 // 设置头部
-                Response.ContentType = "application/vnd.ms-excel";
-                Response.AddHeader("content-disposition", "inline;filename=MyExport.xls");
+                Response.ContentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
+                Response.AddHeader("content-disposition", "inline;filename=MyExport.xlsx");
                 // 写入
                 System.IO.MemoryStream excelStream = new System.IO.MemoryStream();
                 // The workbook lands in the provider's primary stream and is copied out so it can
@@ -163,6 +163,8 @@ namespace WebViewerFlashviewer
                 GrapeCity.ActiveReports.Export.Excel.Section.XlsExport export = new GrapeCity.ActiveReports.Export.Excel.Section.XlsExport();
                 // 指定导出格式
                 export.FileFormat = GrapeCity.ActiveReports.Export.Excel.Section.FileFormat.Xlsx;
+                // Run fills the report's Document, which is empty until then
+                sectionReport.Run();
                 // 导出
                 export.Export(sectionReport.Document, stream);
                 // 设置客户端申请下载方式
@@ -191,6 +193,8 @@ namespace WebViewerFlashviewer
                 GrapeCity.ActiveReports.Export.Excel.Section.XlsExport export = new GrapeCity.ActiveReports.Export.Excel.Section.XlsExport();
                 // 指定导出格式
                 export.FileFormat = GrapeCity.ActiveReports.Export.Excel.Section.FileFormat.Xlsx;
+                // Run fills the report's Document, which is empty until then
+                sectionReport.Run();
                 // 导出
                 export.Export(sectionReport.Document, stream);
                 // 设置客户端申请下载方式

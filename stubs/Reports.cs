@@ -69,12 +69,17 @@ namespace GrapeCity.ActiveReports
         }
 
         /// <summary>
-        /// The report's content, section by section.
+        /// Lays the sections' texts out into the Document.
         /// </summary>
-        public GrapeCity.ActiveReports.Document.SectionDocument Document
+        public void Run()
         {
-            get { return new GrapeCity.ActiveReports.Document.SectionDocument(Sections.SelectMany(section => section.Controls).Select(control => control.Text).ToList()); }
+            Document = new GrapeCity.ActiveReports.Document.SectionDocument(Sections.SelectMany(section => section.Controls).Select(control => control.Text).ToList());
         }
+
+        /// <summary>
+        /// The report's content, section by section: empty until Run.
+        /// </summary>
+        public GrapeCity.ActiveReports.Document.SectionDocument Document { get; private set; } = new GrapeCity.ActiveReports.Document.SectionDocument(new List<string>());
     }
 }
 

@@ -26,6 +26,11 @@ namespace GrapeCity.ActiveReports.Web
         protected override void RenderContents(System.Web.UI.HtmlTextWriter writer)
         {
             GrapeCity.ActiveReports.PageReport pageReport = Report as GrapeCity.ActiveReports.PageReport;
+            if (pageReport == null)
+            {
+                // A section report's Document is empty until it runs, so the viewer runs it.
+                ((GrapeCity.ActiveReports.SectionReport)Report).Run();
+            }
             System.Collections.Generic.IList<string> texts = pageReport != null ? pageReport.Document.Texts : ((GrapeCity.ActiveReports.SectionReport)Report).Document.Texts;
             foreach (string text in texts)
             {

@@ -58,17 +58,25 @@ namespace WebViewerFlashviewer.Tests
         public async Task ExportOfTheRdlReportWritesAWordFileOnTheServer()
         {
             string folder = Path.Combine(site.Root, "D:\\MyWord");
-            string file = Path.Combine(folder, "D:\\MyWord.docx");
             // The code creates the folder when it is missing.
             if (Directory.Exists(folder))
             {
                 Directory.Delete(folder, true);
             }
-            HttpResponseMessage response = await site.Click("WebForm1.aspx", 0, "Button2");
-            Assert.Contains("<p>标准RDL报表</p>", await response.Content.ReadAsStringAsync());
-            using (FileStream docx = File.OpenRead(file))
+            // Two exports from each page at once: each writes a file of its own.
+            HttpResponseMessage[] responses = await Task.WhenAll(new[] { "WebForm1.aspx", "WebForm1.aspx", "WebForm2.aspx", "WebForm2.aspx" }.Select(page => site.Click(page, 0, "Button2")));
+            foreach (HttpResponseMessage response in responses)
             {
-                Assert.Contains("<w:t>华东地区季度销售额：1,250,000 元</w:t>", SiteFixture.OfficeText(docx));
+                Assert.Contains("<p>标准RDL报表</p>", await response.Content.ReadAsStringAsync());
+            }
+            string[] files = Directory.GetFiles(folder, "D:\\MyWord_*.docx");
+            Assert.Equal(4, files.Length);
+            foreach (string file in files)
+            {
+                using (FileStream docx = File.OpenRead(file))
+                {
+                    Assert.Contains("<w:t>华东地区季度销售额：1,250,000 元</w:t>", SiteFixture.OfficeText(docx));
+                }
             }
         }
 
@@ -76,8 +84,8 @@ namespace WebViewerFlashviewer.Tests
         public async Task ExportOfThePageReportSendsAWorkbook()
         {
             HttpResponseMessage response = await site.Click("WebForm1.aspx", 1, "Button2");
-            Assert.Equal("application/vnd.ms-excel", response.Content.Headers.ContentType.MediaType);
-            Assert.Equal("inline;filename=MyExport.xls", response.Content.Headers.NonValidated["Content-Disposition"].ToString());
+            Assert.Equal("application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", response.Content.Headers.ContentType.MediaType);
+            Assert.Equal("inline;filename=MyExport.xlsx", response.Content.Headers.NonValidated["Content-Disposition"].ToString());
             Assert.Contains("<x:t>合同金额：86,000 元</x:t>", SiteFixture.OfficeText(await response.Content.ReadAsStreamAsync()));
         }
 
@@ -98,8 +106,10 @@ namespace WebViewerFlashviewer.Tests
         public async Task WebForm2ViewsAndExportsThroughItsMasterPage()
         {
             Assert.Contains("<p>区域报表</p><p>产品</p>", await (await site.Click("WebForm2.aspx", 2, "Button1")).Content.ReadAsStringAsync());
-            HttpResponseMessage response = await site.Click("WebForm2.aspx", 3, "Button2");
-            Assert.Contains("<x:t>4000 小时</x:t>", SiteFixture.OfficeText(await response.Content.ReadAsStreamAsync()));
+            HttpResponseMessage layout = await site.Click("WebForm2.aspx", 2, "Button2");
+            HttpResponseMessage code = await site.Click("WebForm2.aspx", 3, "Button2");
+            Assert.Contains("<x:t>120 台</x:t>", SiteFixture.OfficeText(await layout.Content.ReadAsStreamAsync()));
+            Assert.Contains("<x:t>4000 小时</x:t>", SiteFixture.OfficeText(await code.Content.ReadAsStreamAsync()));
         }
     }
 }
